@@ -1,0 +1,34 @@
+using System;
+using System.Drawing;
+using System.IO;
+using LegendWiaWrapper;
+using Xunit;
+
+public class WiaPhotoTests {
+    // The device's picture: 2x1, black then white.
+    static void ChoosePicture() {
+        var file = Path.GetTempFileName();
+        using (var picture = new Bitmap(2, 1)) {
+            picture.SetPixel(0, 0, Color.Black);
+            picture.SetPixel(1, 0, Color.White);
+            picture.Save(file);
+        }
+        Environment.SetEnvironmentVariable("WIA_PICTURE", file);
+    }
+
+    [Fact]
+    public void StretchesToTheSizeAskedWithHardEdges() {
+        ChoosePicture();
+        var photo = (Bitmap)WiaPhoto.RequestPhoto(8, 4);
+        Assert.Equal(new Size(8, 4), photo.Size);
+        // Smoothing would blend these two into grey.
+        Assert.Equal(Color.Black.ToArgb(), photo.GetPixel(3, 2).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), photo.GetPixel(4, 2).ToArgb());
+    }
+
+    [Fact]
+    public void ReturnsNullWhenTheUserCancels() {
+        Environment.SetEnvironmentVariable("WIA_PICTURE", null);
+        Assert.Null(WiaPhoto.RequestPhoto(8, 4));
+    }
+}
