@@ -5,7 +5,7 @@ using WIALib;
 namespace LegendWiaWrapper {
     public class WiaPhoto {
         public static Image RequestPhoto(int width, int height) {
-            Image photo = new Bitmap(width, height);
+            Image photo = null;
             WiaClass wiaManager = new WiaClass();
             object missingObj = System.Reflection.Missing.Value;
             ItemClass ucmItem = (ItemClass)wiaManager.Create(ref missingObj);

@@ -27,6 +27,12 @@ public class WiaPhotoTests {
     }
 
     [Fact]
+    public void KeepsItsOwnSizeAtZero() {
+        ChoosePicture();
+        Assert.Equal(new Size(2, 1), WiaPhoto.RequestPhoto(0, 0).Size);
+    }
+
+    [Fact]
     public void ReturnsNullWhenTheUserCancels() {
         Environment.SetEnvironmentVariable("WIA_PICTURE", null);
         Assert.Null(WiaPhoto.RequestPhoto(8, 4));
