@@ -5,7 +5,6 @@ using LegendWiaWrapper;
 using Xunit;
 
 public class WiaPhotoTests {
-    // The device's picture: 2x1, black then white.
     static void ChoosePicture() {
         var file = Path.GetTempFileName();
         using (var picture = new Bitmap(2, 1)) {
@@ -21,7 +20,6 @@ public class WiaPhotoTests {
         ChoosePicture();
         var photo = (Bitmap)WiaPhoto.RequestPhoto(8, 4);
         Assert.Equal(new Size(8, 4), photo.Size);
-        // Smoothing would blend these two into grey.
         Assert.Equal(Color.Black.ToArgb(), photo.GetPixel(3, 2).ToArgb());
         Assert.Equal(Color.White.ToArgb(), photo.GetPixel(4, 2).ToArgb());
     }

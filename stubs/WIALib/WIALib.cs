@@ -1,5 +1,4 @@
-// A stand-in for Windows' WIA scripting library (COM) and its camera or scanner, which can't be had
-// here. Its one device holds the picture file that WIA_PICTURE names; where that is unset, the user cancels.
+// A stand-in for Windows' WIA library (COM) and its device (see the README); its items are COM objects.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -8,7 +7,6 @@ namespace WIALib {
     public enum WiaFlag { SingleImage }
     public enum WiaIntent { ImageTypeColor }
 
-    // WiaPhoto wraps items with Marshal.CreateWrapperOfType, which takes only COM objects.
     [ComImport, Guid("6f1c2a8e-3d4b-4e5f-9a7c-1b2d3e4f5a6b")]
     public class WiaComObject { }
 
