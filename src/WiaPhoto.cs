@@ -21,7 +21,8 @@ namespace LegendWiaWrapper {
                         typeof(ItemClass)
                     );
                     itemClass.Transfer(temp, false);
-                    photo = Image.FromFile(temp);
+                    photo = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(temp)));
+                    System.IO.File.Delete(temp);
 
                     //Resize image to size passed in
                     if (width > 0 && height > 0) {
@@ -32,6 +33,7 @@ namespace LegendWiaWrapper {
                         // nearest-neighbour keeps hard pixel edges.
                         graph.DrawImage(photo, 0, 0, width, height);
                         graph.Dispose();
+                        photo.Dispose();
                         photo = resized;
                     }
                 }

@@ -27,7 +27,9 @@ public class WiaPhotoTests {
     [Fact]
     public void KeepsItsOwnSizeAtZero() {
         ChoosePicture();
+        var temps = Directory.GetFiles(Path.GetTempPath()).Length;
         Assert.Equal(new Size(2, 1), WiaPhoto.RequestPhoto(0, 0).Size);
+        Assert.Equal(temps, Directory.GetFiles(Path.GetTempPath()).Length);
     }
 
     [Fact]
