@@ -8,9 +8,9 @@ namespace LegendWiaWrapper {
             Image photo = null;
             WiaClass wiaManager = new WiaClass();
             object missingObj = System.Reflection.Missing.Value;
-            ItemClass ucmItem = (ItemClass)wiaManager.Create(ref missingObj);
+            ItemClass device = (ItemClass)wiaManager.Create(ref missingObj);
             // The dialog returns null when the user cancels, and then the method returns null.
-            var items = ucmItem.GetItemsFromUI(WiaFlag.SingleImage, WiaIntent.ImageTypeColor);
+            var items = device.GetItemsFromUI(WiaFlag.SingleImage, WiaIntent.ImageTypeColor);
             if (items != null) {
                 foreach (object item in items) {
                     var temp = System.IO.Path.GetTempFileName();
@@ -43,7 +43,7 @@ namespace LegendWiaWrapper {
 
             //Release
             items = null;
-            ucmItem = null;
+            device = null;
             wiaManager = null;
             // Clearing references and then forcing a collection lets the COM wrappers be finalized
             // and release the device.
